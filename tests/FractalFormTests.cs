@@ -37,6 +37,21 @@ namespace FractalExplorer
     }
 
     [Fact]
+    public void PadureGrowsTrees()
+    {
+      Padure f = new Padure();
+      f.Show();
+      Application.DoEvents();
+      Bitmap bmp = picture(f);
+      int n = 0;
+      for (int i = 0; i < FractalForm.dimPicBmp; i += 3)
+        for (int j = 0; j < FractalForm.dimPicBmp; j += 3)
+          if (drawn(bmp, i, j)) n++;
+      Assert.True(n > 4000); // a tenth of the picture
+      f.Close();
+    }
+
+    [Fact]
     public void PixelMapping()
     {
       VonKoch4 f = new VonKoch4();
