@@ -135,7 +135,7 @@ namespace FractalExplorer
         w0 = Complex.setReIm(zar(), zar() / 2);
         delta0 = Complex.setReIm((zar() - 0.5)/100, (0.05 + zar()/5));
         colTr = getColor(500 + zar(100));
-        colFl = getColor(dimPicBmp + zar(100));
+        colFl = getColor(600 + zar(100));
         if(zar() < 0.2)
             colFl = getColor(200+nRand.Next(100));
         unPom(w0, delta0, nrEtape, colTr, colFl);
