@@ -22,13 +22,12 @@ namespace FractalExplorer
       // nrEtape - tree's height, colTr - tree's wood color
       // colFl - bloom's color
 
-      Complex J = new Complex(0, 1); //imag unit
       Complex a, b, c, d, e, f;  // aux vars
       Color cul;
       double rho;
       double rho0 = 0.80;
       const double delta = 0.70;
-      double theta, Tetha1;
+      double Tetha1;
       const double theta0 = Math.PI / 15;
       Complex r1, r2, r3;
       ComList L0 = new ComList(), L1 = new ComList();
